@@ -97,7 +97,7 @@ public class PlayWnd : BaseWnd
 
         if (PlayerManager.Instance.IsDie)
         {
-            // Counts time since death. The game-over panel opens once 2 s have passed.
+            // Counts time since death. The game-over and revive panels open once 2 s have passed.
             _dieDelay += dt;
             if (_dieDelay >= 2)
             {
@@ -105,6 +105,7 @@ public class PlayWnd : BaseWnd
                 // 3.5, which shows as 3.
                 remainTime = (int)(_remainingTime -= dt);
                 endWnd.SetActive(true);
+                GameDieWnd.SetActive(true);
             }
             // isOn makes the full video ad play only once per window, on the first frame after
             // death.
