@@ -100,10 +100,10 @@ public static class Host
     // The handlers of the first object up from t that has any.
     private static T[] Handlers<T>(Transform t)
     {
-        for (; t != null; t = t.parent)
-            if (t.gameObject.GetComponents<T>().Length > 0)
-                return t.gameObject.GetComponents<T>();
-        return new T[0];
+        T[] found = new T[0];
+        for (; t != null && found.Length == 0; t = t.parent)
+            found = t.gameObject.GetComponents<T>();
+        return found;
     }
 
     public static void Show()
