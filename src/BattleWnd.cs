@@ -19,7 +19,7 @@ public class BattleWnd : BaseWnd
     {
         btn_return =_transform.Find("Img_DB/Btn_Return").gameObject.GetComponent<Button>();
         btn_return.onClick.AddListener(Return);
-        Img_click = this._transform.Find("Img_Click").gameObject.GetComponent<Image>();
+        Img_click = _transform.Find("Img_Click").gameObject.GetComponent<Image>();
         // Adds the InputLStart handler to the full-screen click image, so a press on it goes to
         // that component.
         Img_click.gameObject.AddComponent<InputLStart>();
@@ -52,7 +52,7 @@ public class BattleWnd : BaseWnd
         }
         if (LevelPlayer.instance.IsComplate)
         {
-            comShow.gameObject.SetActive(true);
+            comShow.SetActive(true);
         }
     }
 

@@ -16,11 +16,10 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
         Debug.Log(obj.name);
         Debug.Log("qq------:"+gameObject.name);
 
-        string names=obj.name.ToString();
         // str holds the letters of the name and jilu holds its digits.
-        string str = Regex.Replace(names, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
+        string str = Regex.Replace(obj.name, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
         Debug.Log(str);
-        string jilu=Regex.Replace(names, @"[^0-9]+", "");
+        string jilu=Regex.Replace(obj.name, @"[^0-9]+", "");
         // int.Parse throws if the name has no digits. Prices go up in groups of four: slots 0-3
         // cost 100 and 12-15 cost 600. Other numbers keep the last price.
         switch(int.Parse(jilu)){
@@ -63,7 +62,7 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
         {
         AudioManager.Instance.PlayMainButtonClip();
         LogShow.ShowText("当前切换的皮肤ID为"+obj.name);
-        string num=Regex.Replace(obj.name.ToString(), @"[^0-9]+", "");
+        string num=Regex.Replace(obj.name, @"[^0-9]+", "");
         SaveManager.SkinID=int.Parse(num);
         SaveManager.SaveData();
         Debug.Log(num);
@@ -79,10 +78,9 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
     /// </summary>
     public void geive(string gg)
     {
-        string names=obj.name.ToString();
-        string str = Regex.Replace(names, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
+        string str = Regex.Replace(obj.name, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
         Debug.Log(str);
-        string jilu=Regex.Replace(names, @"[^0-9]+", "");
+        string jilu=Regex.Replace(obj.name, @"[^0-9]+", "");
         AudioManager.Instance.PlayBuyClip();
         SaveManager.circle[int.Parse(jilu)]=0;
         SaveManager.Numberofskins+=1;

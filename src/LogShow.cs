@@ -11,8 +11,7 @@ public class LogShow : BaseWnd
     {
         // The Text is looked up on every call, so this works whether Open returns a new window or
         // an existing one.
-        LogShow ins = Singleton<WindowManager>.instance.Open<LogShow>();
-        ins.InitMessage(text);
+        Singleton<WindowManager>.instance.Open<LogShow>().InitMessage(text);
     }
     private void InitMessage(string text)
     {

@@ -23,10 +23,7 @@ public class MainWnd : BaseWnd
         Button BtnTheme = _transform.Find("MainButton/Btn_Theme").GetComponent<Button>();
         Button Btnlevel = _transform.Find("MainButton/Btn_Level").GetComponent<Button>();
         togAudio =_transform.Find("MainButton/Toggle_audio").GetComponent<Toggle>();
-        // Wraps OnToggleClick so the bool from the toggle is passed through.
-        togAudio.onValueChanged.AddListener(delegate(bool value){
-            OnToggleClick(value);
-        });
+        togAudio.onValueChanged.AddListener(OnToggleClick);
 
         BtnRankingList.onClick.AddListener(OnRankingListClick);
         BtnAchievement.onClick.AddListener(OnAchievementClick);

@@ -27,7 +27,7 @@ public class RankingListWnd : BaseWnd
         txt_Score.text=SaveManager.bestDistance.ToString();
         // The null check skips the time label while rankTime has not been set.
         if(SaveManager.rankTime!=null){
-            txt_Time.text=SaveManager.rankTime.ToString();
+            txt_Time.text=SaveManager.rankTime;
         }
     }
     public void Return()

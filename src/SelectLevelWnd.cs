@@ -23,7 +23,7 @@ public class SelectLevelWnd : BaseWnd
         btn_return.onClick.AddListener(Return);
 
 
-        Transform Parent=_transform.Find("Img_DB/Scroll View/Viewport/Content").transform;
+        Transform Parent=_transform.Find("Img_DB/Scroll View/Viewport/Content");
         Button Btn_Level=_transform.Find("Img_DB/Scroll View/Viewport/Btn_Level").GetComponent<Button>();
 
         // Configs are parsed again each time the window opens.
@@ -82,7 +82,7 @@ public class SelectLevelWnd : BaseWnd
             // selectLevelID is set after LoadScene. This works because the scene loads at the end
             // of the frame.
             Singleton<WindowManager>.instance.Clear();
-            UnityEngine.SceneManagement.SceneManager.LoadScene(cfg.Scene);
+            SceneManager.LoadScene(cfg.Scene);
             SelectLevelWnd.selectLevelID=cfg.ID;
         }
     }
@@ -91,6 +91,6 @@ public class SelectLevelWnd : BaseWnd
         AudioManager.Instance.PlayMainButtonClip();
         Singleton<WindowManager>.instance.Clear();
         Singleton<TimerManager>.instance.Clear();
-        UnityEngine.SceneManagement.SceneManager.LoadScene("GameStart");
+        SceneManager.LoadScene("GameStart");
     }
 }

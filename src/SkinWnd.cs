@@ -15,8 +15,7 @@ public class SkinWnd : BaseWnd
     {
         // FindGameObjectsWithTag has no set order, so the objects are sorted by sibling index to
         // keep them matched to circle entries.
-        GameObject[] objs = GameObject.FindGameObjectsWithTag(tag).OrderBy(g => g.transform.GetSiblingIndex()).ToArray();
-        return objs;
+        return GameObject.FindGameObjectsWithTag(tag).OrderBy(g => g.transform.GetSiblingIndex()).ToArray();
     }
 	public void Initialize()
     {
