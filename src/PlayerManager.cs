@@ -17,7 +17,7 @@ public class PlayerManager : MonoBehaviour
         Instance = this;
         sprs = new GameObject[2];
         string[] sides = { "L", "R" };
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < sides.Length; i++)
         {
             sprs[i] = new GameObject("Spr" + sides[i]);
             sprs[i].transform.SetParent(transform);

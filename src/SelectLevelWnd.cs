@@ -37,7 +37,7 @@ public class SelectLevelWnd : BaseWnd
             Transform t=GameObject.Instantiate(Btn_Level.gameObject).transform;
             t.SetParent(Parent);
             t.gameObject.SetActive(true);
-            t.localScale=new Vector3(1.0f,1.0f,1.0f);
+            t.localScale=Vector3.one;
             t.localPosition=Vector3.zero;
             //解锁时的金币修改
             Debug.Log(cfg.unlock);

@@ -8,7 +8,7 @@ namespace UnityEngine
     {
         public Transform parent;
         public readonly List<Transform> children = new List<Transform>();
-        public Vector3 localPosition, localScale = new Vector3(1, 1, 1);
+        public Vector3 localPosition, localScale = Vector3.one;
 
         public Vector3 position
         {
@@ -40,6 +40,7 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 zero => new Vector3(0, 0, 0);
+        public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 left => new Vector3(-1, 0, 0);
         public static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
