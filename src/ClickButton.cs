@@ -16,13 +16,12 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
         Debug.Log(obj.name);
         Debug.Log("qq------:"+gameObject.name);
 
-        // str holds the letters of the name and jilu holds its digits.
-        string str = Regex.Replace(obj.name, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
-        Debug.Log(str);
-        string jilu=Regex.Replace(obj.name, @"[^0-9]+", "");
+        string letters = Regex.Replace(obj.name, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
+        Debug.Log(letters);
+        string digits=Regex.Replace(obj.name, @"[^0-9]+", "");
         // int.Parse throws if the name has no digits. Prices go up in groups of four: slots 0-3
         // cost 100 and 12-15 cost 600. Other numbers keep the last price.
-        switch(int.Parse(jilu)){
+        switch(int.Parse(digits)){
             case 0:case 1: case 2:case 3:
             diamonNum=100;
             break;
@@ -36,7 +35,7 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
             diamonNum=600;
             break;
         }
-        if(str=="unlock")
+        if(letters=="unlock")
         {
             Debug.Log("扣钱");
             // When there are too few diamonds, the purchase stops and a toast shows through the
@@ -53,7 +52,7 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
             AudioManager.Instance.PlayBuyClip();
             SaveManager.diamondAmmound-=diamonNum;
             // Marks the slot as owned, then hides the lock overlay that was clicked.
-            SaveManager.circle[int.Parse(jilu)]=0;
+            SaveManager.circle[int.Parse(digits)]=0;
             SaveManager.Numberofskins+=1;
             gameObject.SetActive(false);
             SaveManager.SaveData();
@@ -74,15 +73,15 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
         }
     }
     /// <summary>
-    /// Unlocks the skin without paying. The gg argument is not used.
+    /// Unlocks the skin without paying. The message argument is not used.
     /// </summary>
-    public void geive(string gg)
+    public void geive(string message)
     {
-        string str = Regex.Replace(obj.name, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
-        Debug.Log(str);
-        string jilu=Regex.Replace(obj.name, @"[^0-9]+", "");
+        string letters = Regex.Replace(obj.name, "[0-9]", string.Empty, RegexOptions.IgnoreCase);
+        Debug.Log(letters);
+        string digits=Regex.Replace(obj.name, @"[^0-9]+", "");
         AudioManager.Instance.PlayBuyClip();
-        SaveManager.circle[int.Parse(jilu)]=0;
+        SaveManager.circle[int.Parse(digits)]=0;
         SaveManager.Numberofskins+=1;
         gameObject.SetActive(false);
         SaveManager.SaveData();

@@ -11,7 +11,7 @@ public class SkinWnd : BaseWnd
 {
     private Text txt_Diamond;
 
-    private GameObject[] FindObjectsWithMyTag(string tag)
+    private GameObject[] FindObjectsWithTagInOrder(string tag)
     {
         // FindGameObjectsWithTag has no set order, so the objects are sorted by sibling index to
         // keep them matched to circle entries.
@@ -25,22 +25,22 @@ public class SkinWnd : BaseWnd
 		txt_Diamond=_transform.Find("Img_DB/Diamond/Text").GetComponent<Text>();
 
         Image[] images = _transform.Find("Img_DB/Scroll View/Viewport/Content").GetComponentsInChildren<Image>();
-        GameObject[] arrObjects = FindObjectsWithMyTag("skin");
+        GameObject[] arrObjects = FindObjectsWithTagInOrder("skin");
 
         for(int a=0;a<arrObjects.Length;a++){
             Debug.Log(arrObjects[a].name);
         }
 
         Debug.Log(arrObjects.Length);
-        int g=-1;
+        int index=-1;
         foreach(var item in arrObjects)
         {
-            g++;
+            index++;
             // The overlay is renamed "unlock" plus its index, and ClickButton reads this name to
             // get the price and slot.
-            item.transform.GetChild(0).gameObject.name="unlock"+g;
+            item.transform.GetChild(0).gameObject.name="unlock"+index;
             // A value of 0 in circle means owned, so the lock is hidden.
-            if(SaveManager.circle[g]==0){
+            if(SaveManager.circle[index]==0){
                 item.transform.GetChild(0).gameObject.SetActive(false);
             }
             else
