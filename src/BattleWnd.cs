@@ -32,8 +32,8 @@ public class BattleWnd : BaseWnd
         BtnExit.onClick.AddListener(OnClickExit);
 
         comShow = _transform.Find("Img_DB/Img_complate").gameObject;
-        Button BtnAgain1 = comShow.transform.Find("Btn_Again").GetComponent<Button>();
-        BtnAgain1.onClick.AddListener(OnClickAgain);
+        Button BtnComAgain = comShow.transform.Find("Btn_Again").GetComponent<Button>();
+        BtnComAgain.onClick.AddListener(OnClickAgain);
         Button BtnNext = comShow.transform.Find("Btn_Next").GetComponent<Button>();
         BtnNext.onClick.AddListener(OnClickNext);
     }

@@ -10,7 +10,7 @@ using UnityEngine.EventSystems;
 public class MainWnd : BaseWnd
 {
     private Text txt_jumpDistance;
-    private Text txt__Diamons;
+    private Text txt_Diamons;
     private Image Img_click;
     private Toggle togAudio;
     private GameObject Obj_diamons;
@@ -21,7 +21,7 @@ public class MainWnd : BaseWnd
         Button BtnAchievement = _transform.Find("MainButton/Btn_Achievement").GetComponent<Button>();
         Button BtnSkin = _transform.Find("MainButton/Btn_Skin").GetComponent<Button>();
         Button BtnTheme = _transform.Find("MainButton/Btn_Theme").GetComponent<Button>();
-        Button Btnlevel = _transform.Find("MainButton/Btn_Level").GetComponent<Button>();
+        Button BtnLevel = _transform.Find("MainButton/Btn_Level").GetComponent<Button>();
         togAudio =_transform.Find("MainButton/Toggle_audio").GetComponent<Toggle>();
         togAudio.onValueChanged.AddListener(OnToggleClick);
 
@@ -29,7 +29,7 @@ public class MainWnd : BaseWnd
         BtnAchievement.onClick.AddListener(OnAchievementClick);
         BtnSkin.onClick.AddListener(OnSkinClick);
         BtnTheme.onClick.AddListener(OnThemeClick);
-        Btnlevel.onClick.AddListener(OnLevelClick);
+        BtnLevel.onClick.AddListener(OnLevelClick);
 
         Img_click=_transform.Find("Img_Click").GetComponent<Image>();
         Img_click.gameObject.AddComponent<InputStart>();
@@ -37,7 +37,7 @@ public class MainWnd : BaseWnd
         Obj_HighScore= _transform.Find("Txt_HighScore").gameObject;
         Obj_diamons= _transform.Find("Txt_Diamons").gameObject;
 
-        txt__Diamons=Obj_diamons.transform.Find("Txt_Diamons").GetComponent<Text>();
+        txt_Diamons=Obj_diamons.transform.Find("Txt_Diamons").GetComponent<Text>();
 
         // The timers are set before LoadMusicSetting. Setting isOn there can raise onValueChanged,
         // so OnToggleClick may run during setup.
@@ -93,7 +93,7 @@ public class MainWnd : BaseWnd
     {
         //UI
         txt_jumpDistance.text = SaveManager.bestDistance.ToString();
-        txt__Diamons.text = SaveManager.diamondAmmound.ToString();
+        txt_Diamons.text = SaveManager.diamondAmmound.ToString();
 
         // Once a run starts, the menu hides itself and stops catching taps on the click image.
         if (PlayerManager.Instance.IsStart)

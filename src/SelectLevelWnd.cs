@@ -28,10 +28,10 @@ public class SelectLevelWnd : BaseWnd
 
         // Configs are parsed again each time the window opens.
         Singleton<ConfigManager>.instance.Initialize(new ConfigParser());
-        Dictionary<int,LevelCfg> _levelCfgs =Singleton<ConfigManager>.instance._levelCfgs;
+        Dictionary<int,LevelCfg> levelCfgs =Singleton<ConfigManager>.instance._levelCfgs;
         // The rows follow the dictionary order. levelUnlock is expected to have one entry per
         // config in that order.
-        foreach(LevelCfg cfg in _levelCfgs.Values)
+        foreach(LevelCfg cfg in levelCfgs.Values)
         {
             levelIndex++;
             Transform t=GameObject.Instantiate(Btn_Level.gameObject).transform;
