@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The game's jobs, run through the example's host as a player would.
+// The game, played through the example's host as a player would.
 public partial class GameTests
 {
     private readonly StringWriter _out = new StringWriter();

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 and 8: the level list and the level battle.
+// The level list and the level battle.
 public partial class GameTests
 {
     private const string Rows = "SelectLevelWnd/Img_DB/Scroll View/Viewport/Content/Btn_Level(Clone)";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 2, 3, 4, 5, 11 and 12: the main menu's windows, sound, toast and saved data.
+// The main menu's windows, sound, toast and saved data.
 public partial class GameTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Jobs 9 and 10: the run, death, revive and play again.
+// The run, death, revive and play again.
 public partial class GameTests
 {
     [Fact]

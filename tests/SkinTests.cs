@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: the skin shop.
+// The skin shop.
 public partial class GameTests
 {
     private const string Skins = "tap SkinWnd/Img_DB/Scroll View/Viewport/Content/";
