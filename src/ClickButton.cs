@@ -61,10 +61,9 @@ public class ClickButton : MonoBehaviour,IPointerClickHandler
         {
         AudioManager.Instance.PlayMainButtonClip();
         LogShow.ShowText("当前切换的皮肤ID为"+obj.name);
-        string num=Regex.Replace(obj.name, @"[^0-9]+", "");
-        SaveManager.SkinID=int.Parse(num);
+        SaveManager.SkinID=int.Parse(digits);
         SaveManager.SaveData();
-        Debug.Log(num);
+        Debug.Log(digits);
         // Sprites are loaded from Resources as Skins/<name>L and Skins/<name>R for the two player
         // renderers.
         PlayerManager.Instance.sprs[0].GetComponent<SpriteRenderer>().sprite=Resources.Load<Sprite>("Skins/"+obj.name+"L");

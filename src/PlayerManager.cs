@@ -15,8 +15,8 @@ public class PlayerManager : MonoBehaviour
     void Awake()
     {
         Instance = this;
-        sprs = new GameObject[2];
         string[] sides = { "L", "R" };
+        sprs = new GameObject[sides.Length];
         for (int i = 0; i < sides.Length; i++)
         {
             sprs[i] = new GameObject("Spr" + sides[i]);
